@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class tilespwaner : MonoBehaviour
+{
+    [SerializeField]
+    GameObject[] tile;
+    Transform playertr;
+    float spawnx = 0;
+    private float tilelen = 75;
+  
+    int tos = 7;
+    List<GameObject> actile;
+    int SK=0;
+    void Start()
+    {
+        
+        
+        actile = new List<GameObject>();
+ 
+        // The first tile comes after 2.2 s and then one every second, whatever the player's
+        // position.
+        InvokeRepeating("sp", 2.2f, 1f);
+    }
+
+    void Update()
+    {
+    }
+    /// <summary>
+    /// Places tile[SK] at the next 75-unit slot along X, then advances SK, so prefabs are used in
+    /// array order.
+    /// </summary>
+    void sp()
+    {
+        GameObject go; 
+ go = Instantiate(tile[SK]);    
+        go.transform.SetParent(transform);
+        go.transform.position = Vector3.right * spawnx;
+        spawnx += tilelen;
+        actile.Add(go);
+        SK = SK + 1;
+       
+
+    }
+
+    void deletetile(int prefabindex = -1)
+    {
+        Destroy(actile[0]);
+        actile.RemoveAt(0);
+    }
+    }

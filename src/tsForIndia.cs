@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class tsForIndia : MonoBehaviour
+{
+    [SerializeField]
+    GameObject[] tile;
+    Transform playertr;
+    float spawnx = 0;
+    float tilelen = 461.9093f;
+    int tos = 1;
+    List<GameObject> actile;
+    void Start()
+    {
+        actile = new List<GameObject>();
+        // An object tagged "player" must exist when Start runs.
+        playertr = GameObject.FindGameObjectWithTag("player").transform;
+        spawntilte();
+    }
+
+    void Update()
+    {
+        // A tile is added once the player passes the start of the newest one: the second at x > 0,
+        // the third at x > 461.9093. At most one is added per frame.
+        if (playertr.position.x > spawnx - tos * tilelen)
+        {
+            spawntilte();
+        }
+    }
+    void spawntilte(int prefabindex = -1)
+    {
+        GameObject go;
+        go = Instantiate(tile[Random.Range(0, 1)]);
+        go.transform.SetParent(transform);
+        go.transform.position = Vector3.right * spawnx;
+        spawnx += tilelen;
+        actile.Add(go);
+    }
+
+    void deletetile(int prefabindex = -1)
+    {
+        Destroy(actile[0]);
+        actile.RemoveAt(0);
+    }
+}
