@@ -31,9 +31,7 @@ public class OutOnCollision : PlayerMotor
     private GameObject CrashPanel;
     void Start()
     {
-        // Reads "wheelspinticket", but wheelspin1 loads its own count from "ticketSD"; tickets
-        // earned here reach the wheel only through that shared field.
-        WheelSpinScript.tickets = ES2.Load<int>("wheelspinticket");
+        WheelSpinScript.tickets = ES2.Load<int>("ticketSD");
         Spawner.MainWallCrossed = ES2.Load<int>("mw");
     }
 
@@ -134,7 +132,7 @@ public class OutOnCollision : PlayerMotor
         {
         Spawner.MainWallCrossed = Spawner.MainWallCrossed -50;
         WheelSpinScript.tickets +=1;
-        ES2.Save(WheelSpinScript.tickets,"wheelspinticket");
+        ES2.Save(WheelSpinScript.tickets,"ticketSD");
         ES2.Save(Spawner.MainWallCrossed,"mw");
         }
         

@@ -43,22 +43,22 @@ public class Stepper : MonoBehaviour
     void Update()
     {
         // The exact float comparisons hold because sums of 1000f stay exact.
-        if (temper.x == 4000)
+        if (temper.x == -4000)
         {
             RightButton.gameObject.SetActive(false);
             LeftButton.gameObject.SetActive(true);
         }
-        if (temper.x == 3000)
+        if (temper.x == -3000)
         {
             LeftButton.gameObject.SetActive(true);
             RightButton.gameObject.SetActive(true);
         }
-        if (temper.x == 2000)
+        if (temper.x == -2000)
         {
             LeftButton.gameObject.SetActive(true);
             RightButton.gameObject.SetActive(true);
         }
-        if (temper.x == 1000)
+        if (temper.x == -1000)
         {
             LeftButton.gameObject.SetActive(true);
             RightButton.gameObject.SetActive(true);

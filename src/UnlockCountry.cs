@@ -37,9 +37,6 @@ public class UnlockCountry : MonoBehaviour
     public int LooneyWorldInt;
     void Start()
     {
-        // This runs before the load below, so the serialized inspector value of CountryToken
-        // overwrites "CT" and the following load reads that same value back.
-        ES2.Save(CountryToken,"CT");
         // Selection starts on Looney World each time the scene opens; the LasVegasFlag field is
         // never loaded from "las", so it starts at its serialized value.
         LooneyWorldInt = 1;
@@ -135,12 +132,9 @@ public class UnlockCountry : MonoBehaviour
             if(loadedla==false)
             {
                 
-                // LasVegasFlag loads "LOONEY WORLD3" and LooneyWorldInt loads "LAS VEGAS3"; the
-                // scene names are swapped relative to the flag names, so keep them together when
-                // editing.
                 if(LasVegasFlag ==1)
                 {
-                Application.LoadLevel("LOONEY WORLD3");
+                Application.LoadLevel("LAS VEGAS3");
                 loadedla =true;
                 }
             }
@@ -166,7 +160,7 @@ public class UnlockCountry : MonoBehaviour
             {
                 if(LooneyWorldInt ==1)
                 {
-                    Application.LoadLevel("LAS VEGAS3");
+                    Application.LoadLevel("LOONEY WORLD3");
                     loadedLon =true;
                 }
                 

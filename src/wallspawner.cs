@@ -72,6 +72,12 @@ public class wallspawner : MonoBehaviour
         {
             Destroy(Dest);
         }
+        // Each wall crossed since the last frame is banked in MainWallCrossed and saved under "mw".
+        if (counter > WallCrossed)
+        {
+            MainWallCrossed += counter - WallCrossed;
+            ES2.Save<int>(MainWallCrossed, "mw");
+        }
         MainWallCrossedText.text = MainWallCrossed.ToString();
         // counter is raised by each matching pose tap. WallCrossed mirrors it so the score labels
         // and the saved best all follow it.

@@ -60,7 +60,6 @@ public class wheelspin1 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Key "ticketSD" differs from "wheelspinticket", which OutOnCollision saves.
         tickets =ES2.Load<int>("ticketSD");
         PurComboWheel = ES2.Load<bool>("purCW");
         // Overwrites the balances that UC and UP loaded themselves, so this component must
@@ -270,9 +269,7 @@ public class wheelspin1 : MonoBehaviour
                 PlayWIn =true;
             }
         }
-         // Uses the ticket count after the spin, so with more than 5 left the "not enough tickets"
-         // panel also opens.
-         if(tickets>5)
+         if(tickets<5)
         {
             DontHaveTicketCOMBO.gameObject.SetActive(true);
         }
