@@ -25,6 +25,7 @@ namespace UnityEngine
         static readonly List<Routine> routines = new List<Routine>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static int frame;
+        static double clock;
 
         class Routine
         {
@@ -38,6 +39,7 @@ namespace UnityEngine
         public static void Boot(string firstScene)
         {
             Time.timeScale = 1f;
+            Time.time = (float)(clock = 0);
             Input.Touches.Clear();
             Input.HeldKeys.Clear();
             QuitRequested = false;
@@ -67,7 +69,7 @@ namespace UnityEngine
         {
             frame++;
             Time.deltaTime = FrameSeconds * Time.timeScale;
-            Time.time += Time.deltaTime;
+            Time.time = (float)(clock += Time.deltaTime);
             foreach (var script in Running())
                 if (!script.started && Runs(script))
                 {
