@@ -48,7 +48,7 @@ namespace UnityEngine
             Load(firstScene);
         }
 
-        public static void Load(string name)
+        static void Load(string name)
         {
             foreach (var go in Objects)
                 go.destroyed = true;
@@ -60,7 +60,7 @@ namespace UnityEngine
             Report("scene " + name + " loaded");
         }
 
-        public static void Report(string happened)
+        internal static void Report(string happened)
         {
             Events.Add(happened);
         }
@@ -120,7 +120,7 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                Debug.LogError(e.InnerException);
+                LogException(e.InnerException);
             }
         }
 
@@ -146,7 +146,7 @@ namespace UnityEngine
             }
             catch (Exception e)
             {
-                Debug.LogError(e);
+                LogException(e);
                 more = false;
             }
             if (!more)
@@ -156,6 +156,11 @@ namespace UnityEngine
             }
             routine.Frame = frame;
             routine.ResumeAt = Time.time + (routine.Steps.Current is WaitForSeconds wait ? wait.seconds : 0f);
+        }
+
+        static void LogException(Exception e)
+        {
+            Debug.LogError(e.GetType().Name + ": " + e.Message);
         }
 
         static List<MonoBehaviour> Running()

@@ -64,11 +64,9 @@ namespace UnityEngine
 
     public struct Quaternion
     {
-        public float x, y, z, w;
-
         public static Quaternion identity
         {
-            get { return new Quaternion { w = 1f }; }
+            get { return new Quaternion(); }
         }
     }
 

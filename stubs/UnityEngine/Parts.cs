@@ -30,10 +30,7 @@ namespace UnityEngine
 
     public enum ForceMode
     {
-        Force,
-        Acceleration,
-        Impulse,
-        VelocityChange
+        Acceleration
     }
 
     public class Rigidbody : Component
@@ -96,11 +93,9 @@ namespace UnityEngine
     public class Material : Object
     {
         readonly Dictionary<int, float> floats = new Dictionary<int, float>();
-        public Shader shader { get; }
 
         public Material(Shader shader)
         {
-            this.shader = shader;
         }
 
         public void SetFloat(int nameID, float value)

@@ -16,10 +16,8 @@ namespace UnityEngine
     public enum TouchPhase
     {
         Began,
-        Moved,
         Stationary,
-        Ended,
-        Canceled
+        Ended
     }
 
     public struct Touch
@@ -30,11 +28,8 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None,
         UpArrow,
-        DownArrow,
-        RightArrow,
-        LeftArrow
+        DownArrow
     }
 
     public static class Input
@@ -61,7 +56,6 @@ namespace UnityEngine
     public enum NetworkReachability
     {
         NotReachable,
-        ReachableViaCarrierDataNetwork,
         ReachableViaLocalAreaNetwork
     }
 
