@@ -137,19 +137,26 @@ public static class Host
     {
         var before = Screen();
         var loads = Engine.Loads;
+        var speed = Time.timeScale;
         Engine.Events.Clear();
         play();
-        if (Engine.Loads != loads)
+        var loaded = Engine.Loads != loads;
+        if (loaded)
+        {
+            before = Screen();
             Engine.Frame();
+        }
         var told = new StringBuilder();
         foreach (var happened in Engine.Events)
             told.AppendLine(happened);
         Engine.Events.Clear();
+        if (Time.timeScale != speed)
+            told.AppendLine("game speed " + Time.timeScale.ToString(CultureInfo.InvariantCulture));
         var after = Screen();
-        if (Engine.Loads != loads)
-            return told + Lines(after.Where(shown => shown.Key is Text).Select(Line));
-        var changed = after.Where(shown => !before.TryGetValue(shown.Key, out var was) || was != shown.Value)
-            .Select(shown => (before.ContainsKey(shown.Key) || shown.Key is Text ? "" : "spawned ") + Line(shown));
+        var changed = loaded
+            ? after.Where(shown => shown.Key is Text).Select(Line)
+            : after.Where(shown => !before.TryGetValue(shown.Key, out var was) || was != shown.Value)
+                .Select(shown => (before.ContainsKey(shown.Key) || !(shown.Key is GameObject) ? "" : "spawned ") + Line(shown));
         var gone = before.Where(shown => !after.ContainsKey(shown.Key) && shown.Key is GameObject)
             .Select(shown => "destroyed " + shown.Key.name);
         return told + Lines(changed.Concat(gone));
@@ -181,7 +188,7 @@ public static class Host
         return string.Concat(lines.Select(line => line + "\n"));
     }
 
-    /// <summary>What a player sees: each object shown or hidden, where it stands, scripts switched off, texts.</summary>
+    /// <summary>What a player sees: each object shown or hidden, where it stands, scripts switched off, texts, materials.</summary>
     static Dictionary<UnityEngine.Object, string> Screen()
     {
         var screen = new Dictionary<UnityEngine.Object, string>();
@@ -194,13 +201,18 @@ public static class Host
             var text = go.GetComponent<Text>();
             if (text != null)
                 screen[text] = text.text;
+            var renderer = go.GetComponent<Renderer>();
+            if (renderer?.material != null)
+                screen[renderer] = "material " + renderer.material;
         }
         return screen;
     }
 
     static string Line(KeyValuePair<UnityEngine.Object, string> shown)
     {
-        return shown.Key is Text text ? text.gameObject.name + " = \"" + shown.Value + "\"" : shown.Key.name + " " + shown.Value;
+        if (shown.Key is Text text)
+            return text.gameObject.name + " = \"" + shown.Value + "\"";
+        return (shown.Key is Component part ? part.gameObject.name : shown.Key.name) + " " + shown.Value;
     }
 
     static float Number(string text)

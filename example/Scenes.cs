@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.PostProcessing;
 
 /// <summary>
 /// The game's scenes, built in code and wired as the inspector would: each serialized field that
@@ -35,24 +36,36 @@ public static class Scenes
         ["SwipeControl.MaxTime"] = 0.5f, ["SwipeControl.MinSwipeDist"] = 50f, ["ExampleWheelController.acceleration"] = 100f
     };
 
+    /// <summary>The running scene's post-processing materials, one per shader, disposed with the scene.</summary>
+    static readonly MaterialFactory Materials = new MaterialFactory();
+
     public static void Register()
     {
         Shader.Declare(WheelShader);
-        Engine.Scenes["shop"] = Engine.Scenes["ShopnMenu"] = () =>
-            Add(typeof(menuscr), typeof(UnlockChar), typeof(UnlockCountry), typeof(Stepper), typeof(credit), typeof(selectplayers));
-        Engine.Scenes["wheel"] = () =>
+        Scene(() => Add(typeof(menuscr), typeof(UnlockChar), typeof(UnlockCountry), typeof(Stepper), typeof(credit), typeof(selectplayers)),
+            "shop", "ShopnMenu");
+        Scene(() =>
         {
             var wheel = new GameObject("ExampleWheelController");
             wheel.AddComponent<Rigidbody>();
-            Wire(wheel.AddComponent<ExampleWheelController>()).motionVectorRenderer.material = new Material(Shader.Find(WheelShader));
+            Wire(wheel.AddComponent<ExampleWheelController>()).motionVectorRenderer.material = Materials.Get(WheelShader);
             Add(typeof(wheelspin1), typeof(wheelspin2), typeof(AudioControllerForWheel));
-        };
-        foreach (var name in new[] { "Play Scene", "play loonytune", "taz", "daffy", "tweety", "lola", "LOONEY WORLD3" })
-            Engine.Scenes[name] = () => Play(typeof(tilespwaner));
-        Engine.Scenes["LAS VEGAS3"] = () => Play(typeof(tsForLasVegas));
-        Engine.Scenes["INDIA3"] = () => Play(typeof(tsForIndia));
-        Engine.Scenes["JAPAN3"] = () => Play(typeof(tsForJapan));
-        Engine.Scenes["AMSTERDAM3"] = () => Play(typeof(tsForAmserdam));
+        }, "wheel");
+        Scene(() => Play(typeof(tilespwaner)), "Play Scene", "play loonytune", "taz", "daffy", "tweety", "lola", "LOONEY WORLD3");
+        Scene(() => Play(typeof(tsForLasVegas)), "LAS VEGAS3");
+        Scene(() => Play(typeof(tsForIndia)), "INDIA3");
+        Scene(() => Play(typeof(tsForJapan)), "JAPAN3");
+        Scene(() => Play(typeof(tsForAmserdam)), "AMSTERDAM3");
+    }
+
+    static void Scene(Action build, params string[] names)
+    {
+        foreach (var name in names)
+            Engine.Scenes[name] = () =>
+            {
+                Materials.Dispose();
+                build();
+            };
     }
 
     static void Play(Type tiles)

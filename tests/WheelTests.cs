@@ -139,7 +139,7 @@ public class WheelTests
     public void TheArrowKeysTurnTheWheelAndItsBlurFollowsUpToTheClamp()
     {
         WheelWith(0);
-        var material = Find("ExampleWheelController.motionVectorRenderer").GetComponent<Renderer>().material;
+        var material = WheelMaterial();
         var rigidbody = Find("ExampleWheelController").GetComponent<Rigidbody>();
         var motionAmount = Shader.PropertyToID("_MotionAmount");
         Do("hold UpArrow 10");
@@ -151,25 +151,30 @@ public class WheelTests
         Assert.Equal(-0.25, material.GetFloat(motionAmount), 3);
     }
 
-    [Fact]
-    public void TheMaterialFactoryKeepsOneMaterialPerShaderUntilDisposed()
+    static Material WheelMaterial()
     {
-        NewGame();
-        var factory = new MaterialFactory();
-        var material = factory.Get(Scenes.WheelShader);
-        Assert.Same(material, factory.Get(Scenes.WheelShader));
-        Assert.Equal("PostFX - Wheel Motion Blur", material.name);
-        Assert.Equal(HideFlags.DontSave, material.hideFlags);
-        factory.Dispose();
-        Assert.False(material);
-        Assert.NotSame(material, factory.Get(Scenes.WheelShader));
+        return Find("ExampleWheelController.motionVectorRenderer").GetComponent<Renderer>().material;
     }
 
     [Fact]
-    public void TheMaterialFactoryRefusesAnUnknownShaderEachTime()
+    public void TheWheelsMaterialComesFromTheFactoryAndIsDisposedWithTheScene()
+    {
+        WheelWith(0);
+        var material = WheelMaterial();
+        Assert.Equal("PostFX - Wheel Motion Blur", material.name);
+        Assert.Equal(HideFlags.DontSave, material.hideFlags);
+        Do("load wheel");
+        Assert.False(material);
+        Assert.NotSame(material, WheelMaterial());
+        Assert.True(WheelMaterial());
+    }
+
+    [Fact]
+    public void TheMaterialFactoryKeepsOneMaterialPerShaderAndRefusesAnUnknownShaderEachTime()
     {
         NewGame();
         var factory = new MaterialFactory();
+        Assert.Same(factory.Get(Scenes.WheelShader), factory.Get(Scenes.WheelShader));
         Assert.Throws<ArgumentException>(() => factory.Get("Hidden/No Such Shader"));
         Assert.Throws<ArgumentException>(() => factory.Get("Hidden/No Such Shader"));
     }

@@ -1,6 +1,8 @@
 // Stand-in for Unity's animation, audio, physics and rendering components, not Unity's code: the
 // members the game's scripts call, each keeping what was done to it so that it can be read back.
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -82,6 +84,11 @@ namespace UnityEngine
             return shader;
         }
 
+        internal static string NameOf(int id)
+        {
+            return ids.First(pair => pair.Value == id).Key;
+        }
+
         public static int PropertyToID(string name)
         {
             if (!ids.TryGetValue(name, out var id))
@@ -107,6 +114,13 @@ namespace UnityEngine
         {
             floats.TryGetValue(nameID, out var value);
             return value;
+        }
+
+        /// <summary>Its name and the floats set on it, by property name.</summary>
+        public override string ToString()
+        {
+            return name + string.Concat(floats.Select(pair =>
+                ", " + Shader.NameOf(pair.Key) + " " + pair.Value.ToString("0.###", CultureInfo.InvariantCulture)));
         }
     }
 }
