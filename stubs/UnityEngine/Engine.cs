@@ -83,9 +83,8 @@ namespace UnityEngine
                 if (Runs(script))
                     Send(script, "Update");
             foreach (var routine in routines.ToArray())
-                if (routine.Frame < frame && Time.time >= routine.ResumeAt && !routine.Owner.gameObject.destroyed)
+                if (routine.Frame < frame && Time.time >= routine.ResumeAt)
                     Step(routine);
-            routines.RemoveAll(r => r.Owner.gameObject.destroyed);
             foreach (var obj in dying)
             {
                 obj.destroyed = true;
@@ -95,6 +94,7 @@ namespace UnityEngine
                     c.gameObject.components.Remove(c);
             }
             dying.Clear();
+            routines.RemoveAll(r => r.Owner.gameObject.destroyed);
             if (RequestedScene != null)
             {
                 var name = RequestedScene;
