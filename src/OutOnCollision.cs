@@ -135,10 +135,7 @@ public class OutOnCollision : PlayerMotor
         ES2.Save(WheelSpinScript.tickets,"ticketSD");
         ES2.Save(Spawner.MainWallCrossed,"mw");
         }
-        
-        // Checked after the trade, so the warning also plays when a trade succeeded but left fewer
-        // than 50 walls.
-        if(Spawner.MainWallCrossed<50)
+        else
         {
             DontEnoughMainWallCrossed.Play("comeandgo");
         }

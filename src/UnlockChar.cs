@@ -149,10 +149,11 @@ public class UnlockChar : MonoBehaviour
 
 
         // Runs after the locked-state pass, so an unlocked character ends the frame with its
-        // unlocked-state object shown.
+        // unlocked-state object shown and its buy button hidden.
         if (purbugs == true)
         {
             BugS.gameObject.SetActive(true);
+            BugsBuy.gameObject.SetActive(false);
         }
 
         if (purdaffy == true)
@@ -163,11 +164,13 @@ public class UnlockChar : MonoBehaviour
         if (purtaz == true)
         {
             TazS.gameObject.SetActive(true);
+            TazBuy.gameObject.SetActive(false);
         }
 
         if (purtweety == true)
         {
             TweetyS.gameObject.SetActive(true);
+            TweetyBuy.gameObject.SetActive(false);
         }
 
         if (purlola == true)
@@ -883,7 +886,7 @@ public class UnlockChar : MonoBehaviour
         TweetyInt = 0;
         // Update re-applies every selection marker from the ints on the next frame, so a marker
         // change made here only lasts until then.
-        BugsSel.gameObject.SetActive(false);
+        BugsSel.gameObject.SetActive(true);
         ES2.Save(BugsInt, "bugs");
         ES2.Save(DaffyInt, "daffy");
         ES2.Save(LolaInt, "lola");
@@ -979,9 +982,8 @@ public class UnlockChar : MonoBehaviour
         ES2.Save(purlola, "pl");
         ES2.Save(purdaffy, "pd");
 
-        // Only four selection keys are written here; "daffy" keeps its saved value, while the
-        // field is already 0 in memory.
         ES2.Save(BugsInt, "bugs");
+        ES2.Save(DaffyInt, "daffy");
         ES2.Save(LolaInt, "lola");
         ES2.Save(TazInt, "taz");
         ES2.Save(TweetyInt, "tweety");

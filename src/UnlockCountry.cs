@@ -258,7 +258,8 @@ public class UnlockCountry : MonoBehaviour
         ES2.Save(JapanInt,"jap");
     }
     /// <summary>
-    /// Resets the purchases and selections but not the token balance and not "loo".
+    /// Resets the purchases and selections, back to Looney World, but not the token balance and
+    /// not "loo".
     /// </summary>
     public void ClearAllData()
     {
@@ -266,6 +267,7 @@ public class UnlockCountry : MonoBehaviour
         LasVegasFlag = 0;
         JapanInt =0;
         AmsterdamInt = 0;
+        LooneyWorldInt = 1;
         unla = false;
         unAM = false;
         unIN = false;

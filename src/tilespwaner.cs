@@ -28,7 +28,7 @@ public class tilespwaner : MonoBehaviour
     }
     /// <summary>
     /// Places tile[SK] at the next 75-unit slot along X, then advances SK, so prefabs are used in
-    /// array order.
+    /// array order, starting again after the last.
     /// </summary>
     void sp()
     {
@@ -38,7 +38,7 @@ public class tilespwaner : MonoBehaviour
         go.transform.position = Vector3.right * spawnx;
         spawnx += tilelen;
         actile.Add(go);
-        SK = SK + 1;
+        SK = (SK + 1) % tile.Length;
        
 
     }

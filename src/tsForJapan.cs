@@ -29,7 +29,7 @@ public class tsForJapan : MonoBehaviour
     void spawntilte(int prefabindex = -1)
     {
         GameObject go;
-        go = Instantiate(tile[Random.Range(0, 1)]);
+        go = Instantiate(tile[Random.Range(0, tile.Length)]);
         go.transform.SetParent(transform);
         go.transform.position = Vector3.right * spawnx;
         spawnx += tilelen;

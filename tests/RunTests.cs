@@ -111,13 +111,14 @@ public class RunTests
     }
 
     [Fact]
-    public void FewerThanFiftyWallsAfterATradeOrBeforeOneWarn()
+    public void OnlyATradeRefusedForFewerThanFiftyWallsWarns()
     {
         NewGame(("mw", 99));
         Do("load JAPAN3");
         Do("click OutOnCollision.ExchangeCrossedWallWithTickets");
-        Assert.Equal("comeandgo", State("OutOnCollision.DontEnoughMainWallCrossed"));
+        Assert.Null(State("OutOnCollision.DontEnoughMainWallCrossed"));
         Do("click OutOnCollision.ExchangeCrossedWallWithTickets");
+        Assert.Equal("comeandgo", State("OutOnCollision.DontEnoughMainWallCrossed"));
         Assert.Equal("49", Text("OutOnCollision.MwT"));
         Assert.Equal(1, Saved<int>("ticketSD"));
     }
@@ -158,7 +159,7 @@ public class RunTests
     }
 
     [Fact]
-    public void TheTimedTrackLaysTilesInArrayOrderAlongX()
+    public void TheTimedTrackLaysTilesInArrayOrderAlongXAndStartsAgainAfterTheLast()
     {
         NewGame();
         Do("load LOONEY WORLD3");
@@ -167,6 +168,8 @@ public class RunTests
         Assert.Equal(0f, Find("tilespwaner.tile[0](Clone)").transform.position.x);
         Assert.Equal(75f, Find("tilespwaner.tile[1](Clone)").transform.position.x);
         Assert.Same(spawner, Find("tilespwaner.tile[1](Clone)").transform.parent);
+        Assert.DoesNotContain("error", Do("wait 16"));
+        Assert.Equal(new[] { 0f, 1200f }, Spawned("tilespwaner.tile[0]").Select(tile => tile.transform.position.x));
     }
 
     [Theory]

@@ -151,11 +151,13 @@ public class ShopTests
     }
 
     [Fact]
-    public void ClearAllDataForgetsPurchasesAndTheWheelAndPanelsAnswer()
+    public void ClearAllDataForgetsPurchasesAndChoosesLooneyWorldAndTheWheelAndPanelsAnswer()
     {
         NewGame(("CT", 50));
         Do("click UnlockCountry.UnlockAmesterdamFun");
+        Do("click UnlockCountry.SelAM");
         Do("click UnlockCountry.ClearAllData");
+        Assert.True(Shown("UnlockCountry.LooneyWorldSel"));
         Do("click UnlockCountry.SelAM");
         Assert.False(Shown("UnlockCountry.AmterdamSel"));
         Assert.False(Saved<bool>("unam"));
@@ -163,6 +165,9 @@ public class ShopTests
         Assert.Equal("bugspanel", State("UnlockCountry.BugsPanel"));
         Do("click UnlockCountry.TweetyCC");
         Assert.Equal("ctweetypanel", State("UnlockCountry.TweetyPanel"));
+        Do("click UnlockCountry.StartButton");
+        Assert.Equal("LOONEY WORLD3", Engine.Scene);
+        Do("load shop");
         Do("click UnlockCountry.LoadSpinMenu");
         Assert.Equal("wheel", Engine.Scene);
     }
