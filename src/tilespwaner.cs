@@ -11,7 +11,7 @@ public class tilespwaner : MonoBehaviour
   
     int tos = 7;
     List<GameObject> actile;
-    int SK=0;
+    int tileindex=0;
     void Start()
     {
         
@@ -27,18 +27,18 @@ public class tilespwaner : MonoBehaviour
     {
     }
     /// <summary>
-    /// Places tile[SK] at the next 75-unit slot along X, then advances SK, so prefabs are used in
-    /// array order, starting again after the last.
+    /// Places tile[tileindex] at the next 75-unit slot along X, then advances tileindex, so prefabs
+    /// are used in array order, starting again after the last.
     /// </summary>
     void sp()
     {
         GameObject go; 
- go = Instantiate(tile[SK]);    
+ go = Instantiate(tile[tileindex]);    
         go.transform.SetParent(transform);
         go.transform.position = Vector3.right * spawnx;
         spawnx += tilelen;
         actile.Add(go);
-        SK = (SK + 1) % tile.Length;
+        tileindex = (tileindex + 1) % tile.Length;
        
 
     }
