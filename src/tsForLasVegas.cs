@@ -15,7 +15,7 @@ public class tsForLasVegas : MonoBehaviour
         actile = new List<GameObject>();
         // An object tagged "player" must exist when Start runs.
         playertr = GameObject.FindGameObjectWithTag("player").transform;
-        spawntilte();
+        spawntile();
     }
 
     void Update()
@@ -24,10 +24,10 @@ public class tsForLasVegas : MonoBehaviour
         // the third at x > 487.317. At most one is added per frame.
         if (playertr.position.x > spawnx - tos * tilelen)
         {
-            spawntilte();
+            spawntile();
         }
     }
-    void spawntilte(int prefabindex = -1)
+    void spawntile(int prefabindex = -1)
     {
         GameObject go;
         go = Instantiate(tile[Random.Range(0, tile.Length)]);
