@@ -17,7 +17,7 @@ public class wall1 : MonoBehaviour
     [SerializeField]
    private GameObject a1,b1;
    public static bool IsPhotoWon, IsGrabbed;
-   private int rangru;
+   private int pick;
     void Update()
     {
         
@@ -33,14 +33,14 @@ public class wall1 : MonoBehaviour
         {
             // The int overload excludes the upper bound, so the result is only 1 or 2; the two
             // objects are equally likely.
-            rangru = Random.Range(1, 3);
-            if (rangru == 1)
+            pick = Random.Range(1, 3);
+            if (pick == 1)
             {
                 a1.gameObject.SetActive(true);
                 b1.gameObject.SetActive(false);
                 IfCollide =false;
             }
-            if (rangru == 2)
+            if (pick == 2)
             {
                 b1.gameObject.SetActive(true);
                 a1.gameObject.SetActive(false);
