@@ -139,10 +139,10 @@ public class wallspawner : MonoBehaviour
     /// </summary>
     private void spawnWall()
     {
-        // Integer Random.Range excludes 17, so de is 1 to 16 and indexes wall1[0] to wall1[15].
-        // wall1 needs at least 16 entries.
-        de = Random.Range(1, 17);
-        if (de == 1)
+        // Integer Random.Range excludes 17, so wallnumber is 1 to 16 and indexes wall1[0] to
+        // wall1[15]. wall1 needs at least 16 entries.
+        wallnumber = Random.Range(1, 17);
+        if (wallnumber == 1)
         {
             check = 1;
             // Every wall appears 120 units ahead of the player on x, at the same z.
@@ -151,7 +151,7 @@ public class wallspawner : MonoBehaviour
             pos.z = 3.35f;
             Instantiate(wall1[0], pos, transform.rotation);
         }
-        if (de == 2)
+        if (wallnumber == 2)
         {
             check = 2;
             pos.x = playerpos.position.x + 120;
@@ -159,7 +159,7 @@ public class wallspawner : MonoBehaviour
             pos.z = 3.35f;
             Instantiate(wall1[1], pos, transform.rotation);
         }
-        if (de == 3)
+        if (wallnumber == 3)
         {
             check = 3;
             pos.x = playerpos.position.x + 120;
@@ -167,7 +167,7 @@ public class wallspawner : MonoBehaviour
             pos.z = 3.35f;
             Instantiate(wall1[2], pos, transform.rotation);
         }
-        if (de == 4)
+        if (wallnumber == 4)
         {
             check = 4;
             pos.x = playerpos.position.x + 120;
@@ -175,7 +175,7 @@ public class wallspawner : MonoBehaviour
             pos.z = 3.35f;
             Instantiate(wall1[3], pos, transform.rotation);
         }
-        if (de == 5)
+        if (wallnumber == 5)
         {
             check = 5;
             pos.x = playerpos.position.x + 120;
@@ -183,7 +183,7 @@ public class wallspawner : MonoBehaviour
             pos.z = 3.35f;
             Instantiate(wall1[4], pos, transform.rotation);
         }
-        if (de == 6)
+        if (wallnumber == 6)
         {
             check = 6;
             pos.x = playerpos.position.x + 120;
@@ -191,7 +191,7 @@ public class wallspawner : MonoBehaviour
             pos.z = 3.35f;
             Instantiate(wall1[5], pos, transform.rotation);
         }
-        if (de == 7)
+        if (wallnumber == 7)
         {
             check = 7;
             pos.x = playerpos.position.x + 120;
@@ -200,7 +200,7 @@ public class wallspawner : MonoBehaviour
             pos.z = 3.35f;
             Instantiate(wall1[6], pos, transform.rotation);
         }
-        if (de == 8)
+        if (wallnumber == 8)
         {
             check = 8;
             pos.x = playerpos.position.x + 120;
@@ -208,7 +208,7 @@ public class wallspawner : MonoBehaviour
             pos.z = 3.35f;
             Instantiate(wall1[7], pos, transform.rotation);
         }
-        if (de == 9)
+        if (wallnumber == 9)
         {
             check = 9;
             pos.x = playerpos.position.x + 120;
@@ -216,7 +216,7 @@ public class wallspawner : MonoBehaviour
             pos.z = 3.35f;
             Instantiate(wall1[8], pos, transform.rotation);
         }
-        if (de == 10)
+        if (wallnumber == 10)
         {
             check = 10;
             pos.x = playerpos.position.x + 120;
@@ -224,7 +224,7 @@ public class wallspawner : MonoBehaviour
             pos.z = 3.35f;
             Instantiate(wall1[9], pos, transform.rotation);
         }
-        if (de == 11)
+        if (wallnumber == 11)
         {
             check = 11;
             pos.x = playerpos.position.x + 120;
@@ -232,7 +232,7 @@ public class wallspawner : MonoBehaviour
             pos.z = 3.35f;
             Instantiate(wall1[10], pos, transform.rotation);
         }
-        if (de == 12)
+        if (wallnumber == 12)
         {
             check = 12;
             pos.x = playerpos.position.x + 120;
@@ -240,7 +240,7 @@ public class wallspawner : MonoBehaviour
             pos.z = 3.35f;
             Instantiate(wall1[11], pos, transform.rotation);
         }
-        if (de == 13)
+        if (wallnumber == 13)
         {
             check = 13;
             pos.x = playerpos.position.x + 120;
@@ -248,7 +248,7 @@ public class wallspawner : MonoBehaviour
             pos.z = 3.35f;
             Instantiate(wall1[12], pos, transform.rotation);
         }
-        if (de == 14)
+        if (wallnumber == 14)
         {
             check = 14;
             pos.x = playerpos.position.x + 120;
@@ -256,7 +256,7 @@ public class wallspawner : MonoBehaviour
             pos.z = 3.35f;
             Instantiate(wall1[13], pos, transform.rotation);
         }
-        if (de == 15)
+        if (wallnumber == 15)
         {
             check = 15;
             pos.x = playerpos.position.x + 120;
@@ -264,7 +264,7 @@ public class wallspawner : MonoBehaviour
             pos.z = 3.35f;
             Instantiate(wall1[14], pos, transform.rotation);
         }
-        if (de == 16)
+        if (wallnumber == 16)
         {
             check = 16;
             pos.x = playerpos.position.x + 120;
@@ -590,7 +590,7 @@ public class wallspawner : MonoBehaviour
     private int ranoutofnum;
     private bool stopspawnwalls;
     bool onlyonce;
-    int de;
+    int wallnumber;
     int check;
     int NoS;
     [SerializeField]
