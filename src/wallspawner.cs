@@ -634,8 +634,8 @@ public class wallspawner : MonoBehaviour
         itshouldbecalled = false;
     }
     /// <summary>
-    /// Saves the best as 0 and DN as false. MainWallCrossed is reset only in memory and is never
-    /// saved.
+    /// Saves the best as 0 and DN as false. MainWallCrossed is reset only in memory; "mw" keeps the
+    /// old count until the next wall is crossed.
     /// </summary>
     public void ClearALL()
     {
